@@ -61,9 +61,8 @@ public class MicroPhone : MonoBehaviour {
 		{
 			if (!m_bIsRecording)
 			{
-				// The device name is fixed, so recording only starts on a device reporting that
-				// name. The clip is five seconds long at 48000 Hz and does not loop.
-				audio.clip = Microphone.Start("Built-in Microphone", false, 5, 48000);
+				// The clip is five seconds long at 48000 Hz and does not loop.
+				audio.clip = Microphone.Start(null, false, 5, 48000);
 				// The volume is set to zero so the microphone is not heard while it records.
 				audio.volume = 0;
 				audio.Play();
