@@ -149,7 +149,7 @@ public static class Player
 
 	private static void BuildNic()
 	{
-		GameObject nic = Character("Nic", ("Stand", m_Loop), ("Tease", 2), ("Foot", 2), ("Pirates", 4.5f),
+		GameObject nic = Character("Nic", ("Stand", m_Loop), ("Tease", 2), ("Foot", 3), ("Pirates", 4.5f),
 			("DanseStart", 1), ("Danse", 4), ("DanseFin", 1));
 		nic.AddComponent<AudioSource>();
 		nic.AddComponent<Nic>();

@@ -14,12 +14,12 @@ public class NicTests
 	[Fact]
 	public void FootKicksThreeTimesThenTheCrowdCheers()
 	{
-		string[] lines = Scenes.Run("Nic", "tap Foot\nwait 2.5\n");
+		string[] lines = Scenes.Run("Nic", "tap Foot\nwait 3.5\n");
 		Scenes.AssertTimes(lines, "Nic: animation Foot", 0);
 		Scenes.AssertTimes(lines, "Nic: sound ballon_tete plays (volume 1, pitch 1)", 0);
 		Scenes.AssertTimes(lines, "Nic: sound ballon_tir plays (volume 1, pitch 1)", 0.63f, 1.27f, 1.57f);
 		Scenes.AssertTimes(lines, "Nic: sound FootFoule plays (volume 1, pitch 1)", 1.9f);
-		Scenes.AssertTimes(lines, "Nic: animation Stand", 0, 2);
+		Scenes.AssertTimes(lines, "Nic: animation Stand", 0, 3);
 	}
 
 	[Fact]

@@ -170,7 +170,7 @@ public class Nic : MonoBehaviour {
 				
 			case 2:
 				// The first kick sound comes after 0.6 seconds and the rest every 0.3 seconds. On
-				// the fourth tick (m_Foot 3) the crowd clip plays instead.
+				// the fourth tick (m_Foot 3) the crowd clip plays instead, and no kick follows it.
 				if (Time.time - m_CurrentTime > m_FootTimer)
 				{
 					if (m_Foot == 1)
@@ -185,7 +185,7 @@ public class Nic : MonoBehaviour {
 						audio.Play();
 						m_CurrentTime = Time.time ;
 					}
-					else
+					else if (m_Foot < 3)
 					{
 						AudioClip clip = Resources.Load("ballon_tir") as AudioClip;
 						audio.clip = clip;
